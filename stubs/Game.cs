@@ -52,7 +52,8 @@ namespace Verse
     {
         public string defaultLabel, defaultDesc;
         public Texture2D icon;
-        public Func<bool> isActive; public Action toggleAction;
+        public Func<bool> isActive;
+        public Action toggleAction;
     }
 
     public static class Scribe_Values
