@@ -22,7 +22,7 @@ comp.PostExposeData();
 Console.WriteLine($"Saved and loaded, AlwaysOn: {comp.AlwaysOn}");
 
 var map = new Map();
-map.thingGrid.ThingsAt(new IntVec3()).Add(new Building_PlantGrower { def = new() { building = new() { sowTag = "Hydroponic" } } });
+map.thingGrid.things.Add(new Building_PlantGrower { def = new() { building = new() { sowTag = "Hydroponic" } } });
 bool Rests(int x) => new Plant { resting = true, Spawned = true, MapHeld = map, Position = new IntVec3 { x = x } }.Resting;
 Console.WriteLine($"Hydroponic plant rests: {Rests(0)}");
 Console.WriteLine($"Bare-ground plant rests: {Rests(1)}");

@@ -26,7 +26,7 @@ namespace Weltatra.GrowingPlus
             if (grid == null) return;
 
             IntVec3 pos = __instance.Position;
-            List<Thing> things = grid.ThingsAt(pos);
+            List<Thing> things = new List<Thing>(grid.ThingsAt(pos));
 
             for (int i = 0; i < things.Count; i++)
             {

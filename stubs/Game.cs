@@ -22,8 +22,8 @@ namespace Verse
 
     public class ThingGrid
     {
-        Dictionary<IntVec3, List<Thing>> cells = new();
-        public List<Thing> ThingsAt(IntVec3 c) => cells.TryGetValue(c, out var things) ? things : cells[c] = new();
+        public List<Thing> things = new();
+        public IEnumerable<Thing> ThingsAt(IntVec3 c) => things.FindAll(t => t.Position.Equals(c));
     }
 
     public class Thing { public ThingDef def; public IntVec3 Position; public Map MapHeld; public bool Spawned; }

@@ -67,7 +67,7 @@ public class ModTests
     public void OnlyHydroponicGrowersWakeRestingPlants(string sowTag, bool rests)
     {
         var plant = new Plant { resting = true, Spawned = true, MapHeld = new Map(), Position = new IntVec3 { x = 1 } };
-        plant.MapHeld.thingGrid.ThingsAt(plant.Position).Add(new Building_PlantGrower { def = new() { building = new() { sowTag = sowTag } } });
+        plant.MapHeld.thingGrid.things.Add(new Building_PlantGrower { Position = plant.Position, def = new() { building = new() { sowTag = sowTag } } });
         Assert.Equal(rests, plant.Resting);
     }
 }
