@@ -25,13 +25,11 @@ namespace Weltatra.GrowingPlus
             ThingGrid grid = map.thingGrid;
             if (grid == null) return;
 
-            IntVec3 pos = __instance.Position;
-            List<Thing> things = new List<Thing>(grid.ThingsAt(pos));
+            List<Thing> things = new List<Thing>(grid.ThingsAt(__instance.Position));
 
             for (int i = 0; i < things.Count; i++)
             {
-                Thing t = things[i];
-                Building_PlantGrower grower = t as Building_PlantGrower;
+                Building_PlantGrower grower = things[i] as Building_PlantGrower;
                 if (grower != null)
                 {
                     // Matches by sow tag, so any grower def tagged Hydroponic counts.
